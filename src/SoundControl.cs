@@ -15,9 +15,6 @@ public class SoundControl : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		musicValue.GetComponent<UnityEngine.UI.Text>().text = "" + MusicVolume;
-		soundValue.GetComponent<UnityEngine.UI.Text>().text = "" + SoundVolume;
-
 		if (SoundVolume <= 0)
 						SoundVolume = 0;
 				else if (SoundVolume >= 10)
@@ -26,6 +23,9 @@ public class SoundControl : MonoBehaviour {
 						MusicVolume = 0;
 				else if (MusicVolume >= 10)
 						MusicVolume = 10;
+
+		musicValue.GetComponent<UnityEngine.UI.Text>().text = "" + MusicVolume;
+		soundValue.GetComponent<UnityEngine.UI.Text>().text = "" + SoundVolume;
 	}
 
 	public void SoundChange(int variation)
