@@ -28,7 +28,7 @@ public static class Host
 			}
 			catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
 			{
-				Console.WriteLine(Usage);
+				Console.WriteLine(e is ArgumentException ? e.Message : Usage);
 			}
 			if (!Engine.quit)
 				Console.Write(Screen());
@@ -83,6 +83,9 @@ public static class Host
 			default:
 				throw new FormatException();
 		}
+		// A level that has just loaded is shown after its first frame, as Unity draws it.
+		if (Time.timeSinceLevelLoad == 0)
+			Engine.Frame();
 	}
 
 	/// <summary>

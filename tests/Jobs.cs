@@ -268,10 +268,10 @@ public class Jobs
 	public void J20RetryAndLeave()
 	{
 		Load("Level3");
-		Play("key Q", "wait 2", "click Retry", "wait 0.5");
+		Play("key Q", "wait 2", "click Retry");
 		Assert.Equal("Level3", Engine.levelName);
 		Assert.Equal(0, MoveCount.count);
-		Assert.Equal(0.5f, Time.timeSinceLevelLoad, 2);
+		Assert.Equal(0.02f, Time.timeSinceLevelLoad, 3);
 		Play("click Quit");
 		Assert.Equal("LevelSelect", Engine.levelName);
 	}
