@@ -88,10 +88,11 @@ namespace UnityEngine
 					Send(hit.collider.gameObject, "OnMouseDown");
 			}
 			foreach (MonoBehaviour part in Behaviours().Where(part => !part.started))
-			{
-				part.started = true;
-				Send(part, "Start");
-			}
+				if (part.gameObject.Live)
+				{
+					part.started = true;
+					Send(part, "Start");
+				}
 			foreach (MonoBehaviour part in Behaviours().Where(part => part.started))
 				Send(part, "Update");
 			foreach (Due due in invokes.Where(due => due.time <= time + 1e-4f).ToList())
@@ -181,7 +182,7 @@ namespace UnityEngine
 				Wake(go);
 		}
 
-		public static void Send(GameObject go, string message, params object[] args)
+		static void Send(GameObject go, string message, params object[] args)
 		{
 			foreach (MonoBehaviour part in go.components.OfType<MonoBehaviour>().ToList())
 				Send(part, message, args);

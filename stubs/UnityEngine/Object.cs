@@ -46,7 +46,7 @@ namespace UnityEngine
 				if (part is Transform)
 					continue;
 				Component made = copy.Add(part.GetType(), false);
-				for (Type type = part.GetType(); type != typeof(Component); type = type.BaseType)
+				for (Type type = part.GetType(); type != typeof(Component) && type != typeof(MonoBehaviour); type = type.BaseType)
 					foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						field.SetValue(made, field.GetValue(part));
 				if (made is Renderer)
