@@ -43,10 +43,7 @@ namespace UnityEngine
 			Vector3 lo = min, hi = max;
 			for (int i = 0; i < 3; i++)
 			{
-				float o = i == 0 ? ray.origin.x : i == 1 ? ray.origin.y : ray.origin.z;
-				float d = i == 0 ? ray.direction.x : i == 1 ? ray.direction.y : ray.direction.z;
-				float l = i == 0 ? lo.x : i == 1 ? lo.y : lo.z;
-				float h = i == 0 ? hi.x : i == 1 ? hi.y : hi.z;
+				float o = Axis(ray.origin, i), d = Axis(ray.direction, i), l = Axis(lo, i), h = Axis(hi, i);
 				if (Math.Abs(d) < 1e-9f)
 				{
 					if (o <= l || o >= h)
@@ -58,6 +55,11 @@ namespace UnityEngine
 				far = Math.Min(far, Math.Max(t1, t2));
 			}
 			return near >= 0 && near <= far ? near : -1;
+		}
+
+		static float Axis(Vector3 v, int i)
+		{
+			return i == 0 ? v.x : i == 1 ? v.y : v.z;
 		}
 	}
 
