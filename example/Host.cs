@@ -144,8 +144,9 @@ public static class Host
 			if (pixel.z > 0)
 				look.Append(" px (" + Math.Round(pixel.x) + ", " + Math.Round(pixel.y) + ")");
 		}
-		if (Turn(go) != null)
-			look.Append(" rot " + Turn(go));
+		string turn = Turn(go);
+		if (turn != null)
+			look.Append(" rot " + turn);
 		if (go.layer != 0)
 			look.Append(" layer " + go.layer);
 		Light light = go.GetComponent<Light>();
