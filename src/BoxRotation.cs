@@ -1,7 +1,8 @@
 /*
  * Turns this object in 90-degree steps. Arrow keys change target angles, and Update eases the
  * rotation toward them each frame. Keys are ignored while PlayerMovement.isMoving is true.
- * OnButtonPressed rotates the transform at once instead of changing the targets.
+ * OnButtonPressed rotates the transform at once and moves the targets by the same step, so Update
+ * keeps the turn.
  */
 using UnityEngine;
 
@@ -60,18 +61,22 @@ public class BoxRotation : MonoBehaviour
 		if (direction == "up")
 		{
 			gameObject.transform.Rotate (90, 0, 0);
+			rotationX += 90;
 		}
 		else if (direction == "down")
 		{
 			gameObject.transform.Rotate (-90, 0, 0);
+			rotationX -= 90;
 		}
 		else if (direction == "left")
 		{
 			gameObject.transform.Rotate (0, -90, 0);
+			rotationY -= 90;
 		}
 		else if (direction == "right")
 		{
 			gameObject.transform.Rotate (0, 90, 0);
+			rotationY += 90;
 		}
 	}
 }

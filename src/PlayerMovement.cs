@@ -35,6 +35,9 @@ public class PlayerMovement : MonoBehaviour {
 	void Update () {
 		Debug.Log ("direction : " + direction);
 
+		// a side with no Cube or Player reads 0 again, as at the start, so a move there stops at once
+		distance1 = distance2 = distance3 = distance4 = distance5 = distance6 = 0;
+
 		//raycast de gauche a droite
 		Ray ray1 = new Ray(transform.position, -Vector3.forward);
 		
@@ -244,6 +247,7 @@ public class PlayerMovement : MonoBehaviour {
 	{
 		direction = dir;
 		isMoving = true;
+		MoveCount.count++;
 	}
 
 }

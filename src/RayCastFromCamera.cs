@@ -15,8 +15,13 @@ public class RayCastFromCamera : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		Ray ray = new Ray(transform.position, Vector3.forward);
+		Ray ray = new Ray(transform.position, transform.forward);
 
+
+			foreach (GameObject obj in targets)
+			{
+				obj.GetComponent<SeeThrough>().isHit = false;
+			}
 
 			RaycastHit hit;
 

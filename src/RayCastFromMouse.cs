@@ -20,7 +20,9 @@ public class RayCastFromMouse : MonoBehaviour {
 						if (Physics.Raycast (rayMouse, out hit, Mathf.Infinity,layerMask)) {
 								Debug.Log (" hit 2 ? : " + hit.collider.name);
 
-								hit.collider.gameObject.GetComponent<CubeProjection> ().isHit = true;
+								if (hit.collider.gameObject.GetComponent<CubeProjection> () != null) {
+										hit.collider.gameObject.GetComponent<CubeProjection> ().isHit = true;
+								}
 								
 								Debug.Log ("hit : " + hit.collider.name);
 						}
@@ -33,7 +35,9 @@ public class RayCastFromMouse : MonoBehaviour {
 						if (Physics.Raycast (rayMouse, out hit, 100,layerMask)) {
 								
 								
-								hit.collider.gameObject.GetComponent<CubeProjection> ().isHit = false;
+								if (hit.collider.gameObject.GetComponent<CubeProjection> () != null) {
+										hit.collider.gameObject.GetComponent<CubeProjection> ().isHit = false;
+								}
 								
 								Debug.Log ("hit no more : " + hit.collider.name);
 						}

@@ -193,11 +193,17 @@ public class Jobs
 		Assert.Contains("cubeMove", log.ToString());
 		Play("click Right", "wait 0.5");
 		Assert.True(Find("Player").transform.position.x > x);
+		Assert.Equal(2, MoveCount.count);
+		Load("Level1");
+		Play("key S", "wait 2", "key Q", "wait 1");
+		Assert.False(PlayerMovement.isMoving);
 	}
 
 	[Fact]
 	public void J14PickACube()
 	{
+		StringWriter log = new StringWriter();
+		Console.SetError(log);
 		Load("Level1");
 		GameObject player = Find("Player");
 		GameObject other = (GameObject)UnityEngine.Object.Instantiate(player, new Vector3(0, 5, 0), Quaternion.identity);
@@ -205,6 +211,7 @@ public class Jobs
 		Play("mouse 400 404", "press 0", "release 0");
 		Assert.True(player.GetComponent<PlayerSwitch>().isSelected);
 		Assert.False(other.GetComponent<PlayerSwitch>().isSelected);
+		Assert.DoesNotContain("NullReferenceException", log.ToString());
 	}
 
 	[Fact]
@@ -240,6 +247,8 @@ public class Jobs
 		Assert.Equal(90, Find("Box").transform.eulerAngles.y, 0);
 		Find("RotateUp").GetComponent<Button>().onClick.Invoke();
 		Assert.Equal(90, Find("Box").transform.eulerAngles.x, 0);
+		Play("wait 2");
+		Assert.Equal(90, Find("Box").transform.eulerAngles.x, 0);
 	}
 
 	[Fact]
@@ -252,6 +261,12 @@ public class Jobs
 		Assert.Equal(new[] { 0, 0, 0, 8 }, cubes.Select(cube => cube.layer));
 		Assert.Equal(new[] { 1f, 1, 1, 0 }, cubes.Select(cube => cube.GetComponent<Renderer>().material.color.a));
 		Assert.Equal(Color.magenta, GameObject.FindGameObjectsWithTag("obstacle")[0].GetComponent<Renderer>().material.color);
+		Find("Main Camera").transform.rotation = Quaternion.Euler(-18.4f, 0, 0);
+		Engine.Frame();
+		Assert.Equal((0, 8), (Find("Front").layer, Find("Rear").layer));
+		Find("Main Camera").transform.rotation = Quaternion.Euler(0, 90, 0);
+		Engine.Frame();
+		Assert.Equal((0, 0), (Find("Front").layer, Find("Rear").layer));
 	}
 
 	[Fact]

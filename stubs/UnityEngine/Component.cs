@@ -37,6 +37,8 @@ namespace UnityEngine
 
 		public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
 
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
+
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value.x, value.y, value.z); } }
 
 		/// <summary>
