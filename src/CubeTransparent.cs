@@ -49,7 +49,7 @@ public class CubeTransparent : MonoBehaviour {
 
 				 // Once the parent's hit ends, the cube returns to opaque white on the default
 				 // layer 0.
-				 renderer.material.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
+				 renderer.material.color = Color.white;
 				 gameObject.layer = 0;
 
 				}
