@@ -13,11 +13,11 @@ public class RayCastFromCube : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		rotation.eulerAngles = new Vector3 (gameObject.transform.eulerAngles.x, gameObject.transform.eulerAngles.y, gameObject.transform.eulerAngles.z);
+		rotation.eulerAngles = gameObject.transform.eulerAngles;
 
 		position = new Vector3(transform.position.x + 10, transform.position.y, transform.position.z);
 
-		Debug.DrawRay(new Ray(position, rotation.eulerAngles).origin, rotation.eulerAngles);
+		Debug.DrawRay(position, rotation.eulerAngles);
 
 
 	
