@@ -40,7 +40,7 @@ public class Timer : MonoBehaviour {
         } else if (minutes < 10){
             minutesText.GetComponent<Text>().text = "0" + minutes + " :";
         } else if (minutes >= 10){
-            minutesText.GetComponent<Text>().text = string.Empty + minutes + " :";
+            minutesText.GetComponent<Text>().text = "" + minutes + " :";
         }
 
         if (secondes < 1)
@@ -53,7 +53,7 @@ public class Timer : MonoBehaviour {
         }
         else if (secondes >= 10)
         {
-            secondesText.GetComponent<Text>().text = string.Empty + secondes;
+            secondesText.GetComponent<Text>().text = "" + secondes;
         }
     }
 }
